@@ -271,7 +271,7 @@ namespace SQLProcexp
             this.AcceptButton = this.bClose;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.bClose;
+            this.CancelButton = this.bCancel;
             this.ClientSize = new System.Drawing.Size(369, 552);
             this.ControlBox = false;
             this.Controls.Add(this.lResultTest);

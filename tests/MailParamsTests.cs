@@ -151,6 +151,14 @@ namespace SQLProcexp.Tests
                 Get<Button>(dialog, "bCancel").PerformClick();
             }));
             Assert.Equal("127.0.0.1", this.main.getParam("SMTP", ""));
+
+            // Escape, as the shown dialog handles the key.
+            Assert.Equal(DialogResult.Cancel, this.Run(dialog =>
+            {
+                Get<TextBox>(dialog, "tSMTP").Text = "localhost";
+                typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Escape });
+            }));
+            Assert.Equal("127.0.0.1", this.main.getParam("SMTP", ""));
         }
 
         [Fact]
