@@ -40,7 +40,7 @@ namespace SQLProcexp
             this.chkSMTPNeedCred_CheckedChanged(null, null);
             this.chkNeedSSL.Checked = Convert.ToBoolean(this.fSQLProc.getParam("SMTPNeedSSL", "false"));
             this.txtSMTPUser.Text = this.fSQLProc.getParam("UserMail", "");
-            this.txtPasswordMail.Text = this.fSQLProc.getParam("PasswordMail", "");
+            this.txtPasswordMail.Text = this.fSQLProc.decodePwd(this.fSQLProc.getParam("PasswordMail", ""), this.txtSMTPUser.Text);
             this.tMailTo.Text = this.fSQLProc.getParam("MailTo", "");
             this.inConfig = false;
         }
@@ -66,8 +66,8 @@ namespace SQLProcexp
             this.fSQLProc.setParam("SMTPNeedCred", this.chkSMTPNeedCred.Checked.ToString(), true);
             this.fSQLProc.setParam("SMTPNeedSSL", this.chkNeedSSL.Checked.ToString(), true);
             this.fSQLProc.setParam("UserMail", this.txtSMTPUser.Text, true);
-            // The password is stored through encodePwd with the user name as a second argument, so
-            // changing the user name without retyping the password changes the stored value.
+            // The password is stored through encodePwd with the user name as a second argument; Load
+            // shows it decoded, so changing only the user name stores the same password for that user.
             this.fSQLProc.setParam("PasswordMail", this.fSQLProc.encodePwd(this.txtPasswordMail.Text, this.txtSMTPUser.Text), true);
             this.fSQLProc.setParam("MailTo", this.tMailTo.Text, true);
         }

@@ -201,6 +201,29 @@ namespace SQLProcexp.Tests
         }
 
         [Fact]
+        public void SavingAgainKeepsTheTypedPassword()
+        {
+            using (SmtpListener smtp = new SmtpListener())
+            {
+                this.Run(dialog =>
+                {
+                    Fill(dialog, "127.0.0.1", smtp.Port, "bob", "secret");
+                    Get<Button>(dialog, "bClose").PerformClick();
+                });
+                this.Run(dialog => Get<Button>(dialog, "bClose").PerformClick());
+                this.Run(dialog =>
+                {
+                    Get<TextBox>(dialog, "txtSMTPUser").Text = "alice";
+                    Get<Button>(dialog, "bClose").PerformClick();
+                });
+                this.Run(dialog => Test(dialog));
+                smtp.Wait();
+                Assert.Equal("alice", smtp.User);
+                Assert.Equal("secret", smtp.Password);
+            }
+        }
+
+        [Fact]
         public void TestShowsSendErrors()
         {
             using (SmtpListener smtp = new SmtpListener())
