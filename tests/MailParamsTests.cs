@@ -183,23 +183,7 @@ namespace SQLProcexp.Tests
             Assert.Equal("127.0.0.1", this.main.getParam("SMTP", ""));
         }
 
-        [Fact]
-        public void TestLogsInWithTheStoredCredentials()
-        {
-            using (SmtpListener smtp = new SmtpListener())
-            {
-                this.Run(dialog =>
-                {
-                    Fill(dialog, "127.0.0.1", smtp.Port, "bob", "secret");
-                    Assert.Equal(Color.LightGreen, Test(dialog).BackColor);
-                });
-                smtp.Wait();
-                Assert.Equal("bob", smtp.User);
-                Assert.Equal("secret", smtp.Password);
-                Assert.NotNull(smtp.Data);
-            }
-        }
-
+        // Test logs in with the user and the password typed, even after the dialog was saved again.
         [Fact]
         public void SavingAgainKeepsTheTypedPassword()
         {
